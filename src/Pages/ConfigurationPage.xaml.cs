@@ -1,0 +1,71 @@
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
+using Microsoft.Maui.Storage;
+using eliminatorias2022.Localization;
+using Microsoft.Maui.Controls;
+using Mopups.Services;
+using eliminatorias2022.PopUps;
+using System;
+
+namespace eliminatorias2022.Pages;
+
+public partial class ConfigurationPage : ContentPage
+{
+    public ConfigurationPage()
+	{
+		InitializeComponent();
+
+		TimeZonePicker.SelectedIndexChanged += (sender, e) =>
+		{
+		    var picker = (Picker)sender;
+			var selectedIndex = picker.SelectedIndex;
+			if (selectedIndex != -1 && selectedIndex != Preferences.Get("timezoneindex", App.defaultTimeZoneIndex))
+			{
+  				Preferences.Set("timezone",picker.Items[selectedIndex]);
+				Preferences.Set("timezoneindex",selectedIndex);
+				Application.Current.MainPage = new AppShell();
+                Shell.Current.GoToAsync("//ConfigurationPage");
+            }
+        };
+		TimeZonePicker.SelectedIndex = Preferences.Get("timezoneindex",App.defaultTimeZoneIndex);
+		VersionAndBuildNumber.Text = "Version: " + AppInfo.Current.VersionString  + " Build: " + AppInfo.Current.BuildString;
+
+        string Languaje;
+        if (Preferences.ContainsKey("language"))
+        {
+            Languaje = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
+        }
+        else
+        {
+            Languaje = TranslateExtension.GetLanguageFromInitials(DependencyService.Get<ILocalize>().GetCurrentCultureInfo().TwoLetterISOLanguageName);
+        }
+        languageIcon.Source = Languaje.ToLower() + ".png";
+        languageText.Text = TranslateExtension.ProvideValue(Languaje);
+    }
+
+    private void Handle_Language_Clicked(object sender, EventArgs e)
+    {
+        MopupService.Instance.PushAsync(new LanguageSelectorPopUp(), true);
+    }
+
+    private async void Handle_Shared_Clicked(object sender, EventArgs e)
+    {
+        //Shared
+        var chain = AppResources.IOSAppLink;
+        if (Device.RuntimePlatform == Device.Android) { chain = AppResources.AndroidAppLink; }
+        await Share.RequestAsync(new ShareTextRequest
+        {
+            Uri = chain,
+            Title = AppResources.ShareText
+        });
+    }
+
+    private async void Handle_Rated_Clicked(object sender, EventArgs e)
+    {
+        //Rate
+        var chain = AppResources.IOSRateAppLink;
+        if (Device.RuntimePlatform == Device.Android) { chain = AppResources.AndroidRateAppLink; }
+        var uri = new Uri(chain);
+        await Browser.Default.OpenAsync(uri, BrowserLaunchMode.SystemPreferred);
+    }
+}

@@ -1,0 +1,41 @@
+using eliminatorias2022.Pages;
+
+namespace eliminatorias2022
+{
+    public partial class AppShell : Shell
+    {
+        string[] interstitialRoutes = { "PositionsPage", "ScorersPage", "RoundPage" };
+        public AppShell()
+        {
+            InitializeComponent();
+            FlyoutWidth = DeviceDisplay.Current.MainDisplayInfo.Width /
+          DeviceDisplay.Current.MainDisplayInfo.Density;
+
+        }
+        private void OnCloseButtonClicked(object sender, EventArgs args)
+        {
+            Shell.Current.FlyoutIsPresented = false;
+        }
+
+        protected override void OnNavigating(ShellNavigatingEventArgs args)
+        {
+            base.OnNavigating(args);
+
+            Console.WriteLine("Contador: " + App.AddCounter);
+
+            string currentRoute = args.Target.Location.OriginalString.Replace("/", "");
+            if (interstitialRoutes.Contains(currentRoute))
+            {
+                if (App.AddCounter < App.PagesLoadedTillShowAdd)
+                    App.AddCounter++;
+                else
+                {
+                    if (App.adInterstitial.ShowAd())
+                    {
+                        App.AddCounter = 0;
+                    }
+                }
+            }
+        }
+    }
+}
