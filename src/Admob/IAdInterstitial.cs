@@ -1,0 +1,7 @@
+namespace eliminatorias2022.Admob;
+
+public interface IAdInterstitial
+{
+    // True when an ad was shown.
+    bool ShowAd();
+}
