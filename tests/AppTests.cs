@@ -96,22 +96,25 @@ public class AppTests
     [Fact]
     public void WebViewWithLoaderShowsTheLoaderWhileLoadingAndCancelsLinksOutOfTheIframe()
     {
-        var view = new WebViewWithLoader();
-        view.SetWebView("https://www.fctables.com/x/iframe/", 320, 100);
-        var webView = All<WebView>(view).Single();
-        var loader = All<ActivityIndicator>(view).Single();
-        var whileLoading = new List<bool>();
-        var cancelled = new List<bool>();
-        webView.Navigating += (_, e) => { whileLoading.Add(loader.IsRunning && !webView.IsVisible); cancelled.Add(e.Cancel); };
-
-        webView.Load("https://www.fctables.com/x/iframe/");
-        Assert.Equal([true], whileLoading);
+        Launch();
+        Go("RoundPage");
+        var webView = All<WebView>().Single();
+        var loader = All<ActivityIndicator>().Single();
         Assert.True(webView.IsVisible && !loader.IsVisible && !loader.IsRunning);
-
+        var cancelled = new List<bool>();
+        webView.Navigating += (_, e) => cancelled.Add(e.Cancel);
         webView.Load("https://www.fctables.com/team/");
         webView.Load("https://www.fctables.com/y/iframe/");
-        Assert.Equal([false, true, false], cancelled);
-        Assert.True(webView.IsVisible);
+        Assert.Equal([true, false], cancelled);
+
+        var view = new WebViewWithLoader();
+        var whileLoading = new List<bool>();
+        webView = All<WebView>(view).Single();
+        loader = All<ActivityIndicator>(view).Single();
+        webView.Navigating += (_, e) => whileLoading.Add(loader.IsVisible && loader.IsRunning && !webView.IsVisible);
+        webView.Load("https://www.fctables.com/x/iframe/");
+        Assert.Equal([true], whileLoading);
+        Assert.True(webView.IsVisible && !loader.IsVisible);
     }
 
     [Fact]
@@ -255,9 +258,9 @@ public class AppTests
     [Fact]
     public void CultureRules()
     {
-        Launch("fr-FR");
-        Preferences.Set("language", "de");
-        Assert.Equal("de", new Localize().GetCurrentCultureInfo().Name);
+        Launch("fr-FR", "de");
+        Assert.Equal("de", CultureInfo.CurrentUICulture.Name);
+        Assert.Equal("Deutsch", Texts()[0]);
         Preferences.Clear();
         foreach (var (phone, culture) in new[] { ("ms-MY", "ms"), ("in-ID", "id-ID"), ("gsw-CH", "de-CH"), ("pt-BR", "pt-BR") })
         {

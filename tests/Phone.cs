@@ -20,9 +20,10 @@ static class Phone
 {
     public static Page Shown => Shell.Current.CurrentPage;
 
-    public static void Launch(string phoneLocale = "")
+    public static void Launch(string phoneLocale = "", string savedLanguage = null)
     {
         Preferences.Clear();
+        if (savedLanguage != null) Preferences.Set("language", savedLanguage);
         while (MopupService.Instance.PopupStack.Count > 0) MopupService.Instance.PopAsync();
         CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(phoneLocale);
         App.AddCounter = 1;
