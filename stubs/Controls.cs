@@ -165,7 +165,7 @@ public class ListView : View
     public int RowHeight { get; set; }
     public event EventHandler<ItemTappedEventArgs> ItemTapped;
 
-    // The rows the platform list shows: one ViewCell a item, made from ItemTemplate against that item.
+    // The rows the platform list shows: a ViewCell for each item, made from ItemTemplate against that item.
     public IList<View> CreateRows() => ItemsSource.Cast<object>().Select(i => ((ViewCell)ItemTemplate.CreateContent(i)).View).ToList();
 
     public void NotifyRowTapped(int index) => ItemTapped?.Invoke(this, new ItemTappedEventArgs(null, ItemsSource.Cast<object>().ElementAt(index), index));
@@ -257,7 +257,7 @@ public class Application : Element
         set
         {
             mainPage = value;
-            if (Running) (value as Shell)?.Show(((Shell)value).Items[0]);
+            if (Running && value is Shell shell) shell.Show(shell.Items[0]);
         }
     }
 

@@ -38,7 +38,14 @@ namespace Microsoft.Maui.Devices
         public static DeviceDisplay Current { get; } = new();
 
         // The same screen that Android's DisplayMetrics reports, in pixels.
-        public DisplayInfo MainDisplayInfo => new DisplayMetrics() is var m ? new(m.WidthPixels, m.Density) : default;
+        public DisplayInfo MainDisplayInfo
+        {
+            get
+            {
+                var metrics = new DisplayMetrics();
+                return new(metrics.WidthPixels, metrics.Density);
+            }
+        }
     }
 }
 

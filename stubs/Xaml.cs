@@ -94,8 +94,10 @@ public sealed class XamlLoader
         if (!text.StartsWith('{')) property.SetValue(target, Convert(text, property.PropertyType));
         else if (Extension(text, property.PropertyType, element) is { } value) property.SetValue(target, value);
         if (target is ResourceDictionary dictionary && name == "Source")
-            new XamlLoader(dictionary, path[..(path.LastIndexOf('/') + 1)] + text, null, false)
-                .Apply(dictionary, Read(root, path[..(path.LastIndexOf('/') + 1)] + text));
+        {
+            var file = path[..(path.LastIndexOf('/') + 1)] + text;
+            new XamlLoader(dictionary, file, null, false).Apply(dictionary, Read(root, file));
+        }
     }
 
     // {StaticResource K}, {DataTemplate T}, {OnPlatform ...}, {Binding P} and the app's own IMarkupExtension classes.
