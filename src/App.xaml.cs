@@ -58,18 +58,16 @@ public partial class App : Application
             try
             {
                 HttpClient httpClient = new HttpClient();
-                var response = httpClient.GetStringAsync(Url).ContinueWith(i =>
+                httpClient.GetStringAsync(Url).ContinueWith(i =>
                 {
-                    return i.Result;
+                    if (!i.IsCompletedSuccessfully || i.Result.Split('!')[0].Equals("false")){
+                        ShowAds = false;
+                    }
+                    else
+                    {
+                        ShowAds = true;
+                    }
                 });
-
-                if (response.Result.Split('!')[0].Equals("false")){
-                    ShowAds = false;
-                }
-                else
-                {
-                    ShowAds = true;
-                }
             }
             catch
             {

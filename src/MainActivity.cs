@@ -12,8 +12,8 @@ public class MainActivity : MauiAppCompatActivity
     public static MainActivity instance; 
     protected override void OnCreate(Bundle savedInstanceState)
     {
-        base.OnCreate(savedInstanceState);
         App.ScreenWidth = (int)(this.Resources.DisplayMetrics.WidthPixels / this.Resources.DisplayMetrics.Density);
+        base.OnCreate(savedInstanceState);
         instance = this;
     }
 }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Web;
 using Android.Gms.Ads;
 using eliminatorias2022.Admob;
 using eliminatorias2022.Localization;
@@ -189,7 +190,7 @@ public class AppTests
     [Fact]
     public void AnInterstitialShowsAtTheThirdCountedNavigation()
     {
-        LaunchWithAdsSwitch("true!");
+        LaunchWithAdsSwitch("true!", showAds: true);
         Click("Positions");
         Go("HomePage");
         Click("Scorers");
@@ -202,7 +203,7 @@ public class AppTests
     [Fact]
     public void InterstitialCountRestartsAndIsOffWithAdsOff()
     {
-        LaunchWithAdsSwitch("true!");
+        LaunchWithAdsSwitch("true!", showAds: true);
         foreach (var route in new[] { "PositionsPage", "ScorersPage", "HomePage", "SelectContinent", "ConfigurationPage" }) Go(route);
         Assert.Equal(2, App.AddCounter);
         Go("RoundPage");
@@ -222,9 +223,9 @@ public class AppTests
     [Fact]
     public void AdsSwitchReadsTheTextBeforeTheFirstBang()
     {
-        LaunchWithAdsSwitch("false!true");
+        LaunchWithAdsSwitch("false!true", showAds: false);
         Assert.False(App.ShowAds);
-        LaunchWithAdsSwitch("true!");
+        LaunchWithAdsSwitch("true!", showAds: true);
         Assert.True(App.ShowAds);
         Launch();
         Assert.False(App.ShowAds);
@@ -294,6 +295,7 @@ public class AppTests
             Go("PositionsPage");
             Assert.Equal(stages.Select(s => $"https://www.fctables.com/{url}/iframe/?type=table&lang_id=2&country="), Urls().Select(u => u[..u.IndexOf("country=")] + "country="));
             Assert.Equal(stages.Select(s => "stage=" + s), Urls().Select(u => u.Split('&')[3]));
+            Assert.All(All<WebView>(), w => Assert.True(w.HeightRequest >= int.Parse(HttpUtility.ParseQueryString(((UrlWebViewSource)w.Source).Url)["height"]), "A table is cut off"));
             Go("ScorersPage");
             Assert.StartsWith($"https://www.fctables.com/{url}/iframe=/?type=top-scorers", Urls().Single());
             Go("RoundPage");

@@ -20,8 +20,17 @@ static class Phone
 {
     public static Page Shown => Shell.Current.CurrentPage;
 
+    // Launches with the ads switch unreachable, and waits until the app has read it: ads off.
     public static void Launch(string phoneLocale = "", string savedLanguage = null)
     {
+        Start(phoneLocale, savedLanguage, showAds: false);
+        WaitForAdsSwitch(showAds: false);
+    }
+
+    // ShowAds starts as the other value, so the wait ends only when the switch's answer has been read.
+    static void Start(string phoneLocale, string savedLanguage, bool showAds)
+    {
+        App.ShowAds = !showAds;
         Preferences.Clear();
         if (savedLanguage != null) Preferences.Set("language", savedLanguage);
         while (MopupService.Instance.PopupStack.Count > 0) MopupService.Instance.PopAsync();
@@ -34,9 +43,15 @@ static class Phone
         instrumentation.CallActivityOnResume(activity);
     }
 
-    // Launches while this machine serves the ads switch at AndroidShowAdsUrl's port with the given text.
-    public static void LaunchWithAdsSwitch(string text)
+    static void WaitForAdsSwitch(bool showAds) =>
+        Assert.True(SpinWait.SpinUntil(() => App.ShowAds == showAds, TimeSpan.FromSeconds(10)), "The ads switch was not read");
+
+    // Launches while this machine serves the ads switch at AndroidShowAdsUrl's port with the given text, answered
+    // only once the launch is done, and waits until the app has read it.
+    public static void LaunchWithAdsSwitch(string text, bool showAds)
     {
+        using var launched = new ManualResetEventSlim();
+        var answeredAfterLaunch = false;
         var url = new Uri(AppResources.AndroidShowAdsUrl);
         using var listener = new HttpListener();
         listener.Prefixes.Add($"http://{url.Authority}/");
@@ -44,10 +59,14 @@ static class Phone
         listener.BeginGetContext(result =>
         {
             var context = listener.EndGetContext(result);
+            answeredAfterLaunch = launched.Wait(TimeSpan.FromSeconds(5));
             context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(text));
             context.Response.Close();
         }, null);
-        Launch();
+        Start("", null, showAds);
+        launched.Set();
+        WaitForAdsSwitch(showAds);
+        Assert.True(answeredAfterLaunch, "The launch waited for the ads switch");
     }
 
     public static IEnumerable<Element> Tree(Element element) => element.GetVisualChildren().SelectMany(Tree).Prepend(element);

@@ -206,55 +206,55 @@ public partial class PositionsPage : ContentPage
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37570&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37572&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37569&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37573&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37574&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37575&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37576&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37571&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
         wv = new WebViewWithLoader();
         wv.SetWebView("https://www.fctables.com/worldcupqualificationasia/iframe/?type=table&lang_id=2&country=691&stage=37577&team=&timezone=Europe/Madrid&time=24&po=1&ma=1&wi=0&dr=0&los=0&gf=1&ga=1&gd=1&pts=1&ng=0&form=0&width=320&height=197&font=Verdana&fs=12&lh=22&bg=c5c8cd&fc=333333&logo=0&tlink=0&ths=1&thb=1&thba=103c91&thc=FFFFFF&bc=000000&hob=FFFFFF&hobc=ebe7e7&lc=333333&sh=1&hfb=1&hbc=103c91&hfc=FFFFFF",
                       App.WebViewWidth,
-                      147);
+                      197);
         wv.Margin = new Thickness(0, 0, 0, 10);
         VerticalStack.Children.Add(wv);
     }
