@@ -19,8 +19,8 @@ public partial class App : Application
 {
     public static int WebViewWidth = 320;
     public static int ScreenWidth { set; get; }
-    public static int AddCounter = 1;
-    public static int PagesLoadedTillShowAdd = 2;
+    public static int AdCounter = 1;
+    public static int PagesLoadedTillShowAd = 2;
     public static bool ShowAds = true;
 
     public static string BannerAndroidId = "YOUR_ANDROID_BANNER_AD_UNIT_ID";
@@ -58,9 +58,9 @@ public partial class App : Application
             try
             {
                 HttpClient httpClient = new HttpClient();
-                httpClient.GetStringAsync(Url).ContinueWith(i =>
+                httpClient.GetStringAsync(Url).ContinueWith(request =>
                 {
-                    if (!i.IsCompletedSuccessfully || i.Result.Split('!')[0].Equals("false")){
+                    if (!request.IsCompletedSuccessfully || request.Result.Split('!')[0].Equals("false")){
                         ShowAds = false;
                     }
                     else

@@ -21,18 +21,18 @@ namespace eliminatorias2022
         {
             base.OnNavigating(args);
 
-            Console.WriteLine("Contador: " + App.AddCounter);
+            Console.WriteLine("Contador: " + App.AdCounter);
 
             string currentRoute = args.Target.Location.OriginalString.Replace("/", "");
             if (interstitialRoutes.Contains(currentRoute))
             {
-                if (App.AddCounter < App.PagesLoadedTillShowAdd)
-                    App.AddCounter++;
+                if (App.AdCounter < App.PagesLoadedTillShowAd)
+                    App.AdCounter++;
                 else
                 {
                     if (App.adInterstitial.ShowAd())
                     {
-                        App.AddCounter = 0;
+                        App.AdCounter = 0;
                     }
                 }
             }

@@ -36,10 +36,10 @@ public partial class WebViewWithLoader : ContentView
         };
     }
 
-    public void SetWebView(string Url,int with,int height)
+    public void SetWebView(string Url,int width,int height)
     {
         webView.Source = Url;
-        webView.WidthRequest = with;
+        webView.WidthRequest = width;
         webView.HeightRequest = height;
     }
 }

@@ -197,7 +197,7 @@ public class AppTests
         Go("HomePage");
 
         Assert.Contains($"[ad] interstitial {App.InterstitialAndroidId} shown", Output(() => Click("Round")));
-        Assert.Equal(0, App.AddCounter);
+        Assert.Equal(0, App.AdCounter);
     }
 
     [Fact]
@@ -205,19 +205,19 @@ public class AppTests
     {
         LaunchWithAdsSwitch("true!", showAds: true);
         foreach (var route in new[] { "PositionsPage", "ScorersPage", "HomePage", "SelectContinent", "ConfigurationPage" }) Go(route);
-        Assert.Equal(2, App.AddCounter);
+        Assert.Equal(2, App.AdCounter);
         Go("RoundPage");
-        Assert.Equal(0, App.AddCounter);
+        Assert.Equal(0, App.AdCounter);
         Go("PositionsPage");
         Go("PositionsPage");
-        Assert.Equal(2, App.AddCounter);
+        Assert.Equal(2, App.AdCounter);
         Go("PositionsPage");
-        Assert.Equal(0, App.AddCounter);
+        Assert.Equal(0, App.AdCounter);
 
         Launch();
         var output = Output(() => { for (int i = 0; i < 6; i++) Go("PositionsPage"); });
         Assert.DoesNotContain("interstitial", output);
-        Assert.Equal(2, App.AddCounter);
+        Assert.Equal(2, App.AdCounter);
     }
 
     [Fact]

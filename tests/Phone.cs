@@ -35,7 +35,7 @@ static class Phone
         if (savedLanguage != null) Preferences.Set("language", savedLanguage);
         while (MopupService.Instance.PopupStack.Count > 0) MopupService.Instance.PopAsync();
         CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(phoneLocale);
-        App.AddCounter = 1;
+        App.AdCounter = 1;
         new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer).OnCreate();
         var activity = new MainActivity();
         var instrumentation = new Instrumentation();

@@ -30,17 +30,17 @@ public partial class ConfigurationPage : ContentPage
 		TimeZonePicker.SelectedIndex = Preferences.Get("timezoneindex",App.defaultTimeZoneIndex);
 		VersionAndBuildNumber.Text = "Version: " + AppInfo.Current.VersionString  + " Build: " + AppInfo.Current.BuildString;
 
-        string Languaje;
+        string language;
         if (Preferences.ContainsKey("language"))
         {
-            Languaje = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
+            language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
         }
         else
         {
-            Languaje = TranslateExtension.GetLanguageFromInitials(DependencyService.Get<ILocalize>().GetCurrentCultureInfo().TwoLetterISOLanguageName);
+            language = TranslateExtension.GetLanguageFromInitials(DependencyService.Get<ILocalize>().GetCurrentCultureInfo().TwoLetterISOLanguageName);
         }
-        languageIcon.Source = Languaje.ToLower() + ".png";
-        languageText.Text = TranslateExtension.ProvideValue(Languaje);
+        languageIcon.Source = language.ToLower() + ".png";
+        languageText.Text = TranslateExtension.ProvideValue(language);
     }
 
     private void Handle_Language_Clicked(object sender, EventArgs e)
@@ -51,11 +51,11 @@ public partial class ConfigurationPage : ContentPage
     private async void Handle_Shared_Clicked(object sender, EventArgs e)
     {
         //Shared
-        var chain = AppResources.IOSAppLink;
-        if (Device.RuntimePlatform == Device.Android) { chain = AppResources.AndroidAppLink; }
+        var link = AppResources.IOSAppLink;
+        if (Device.RuntimePlatform == Device.Android) { link = AppResources.AndroidAppLink; }
         await Share.RequestAsync(new ShareTextRequest
         {
-            Uri = chain,
+            Uri = link,
             Title = AppResources.ShareText
         });
     }
@@ -63,9 +63,9 @@ public partial class ConfigurationPage : ContentPage
     private async void Handle_Rated_Clicked(object sender, EventArgs e)
     {
         //Rate
-        var chain = AppResources.IOSRateAppLink;
-        if (Device.RuntimePlatform == Device.Android) { chain = AppResources.AndroidRateAppLink; }
-        var uri = new Uri(chain);
+        var link = AppResources.IOSRateAppLink;
+        if (Device.RuntimePlatform == Device.Android) { link = AppResources.AndroidRateAppLink; }
+        var uri = new Uri(link);
         await Browser.Default.OpenAsync(uri, BrowserLaunchMode.SystemPreferred);
     }
 }

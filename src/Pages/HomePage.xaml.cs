@@ -16,17 +16,17 @@ public partial class HomePage : ContentPage
     {
             InitializeComponent();
 
-            string Languaje;
+            string language;
             if (Preferences.ContainsKey("language"))
             {
-                Languaje = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
+                language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
             }
             else
             {
-                Languaje = TranslateExtension.GetLanguageFromInitials(DependencyService.Get<ILocalize>().GetCurrentCultureInfo().TwoLetterISOLanguageName);
+                language = TranslateExtension.GetLanguageFromInitials(DependencyService.Get<ILocalize>().GetCurrentCultureInfo().TwoLetterISOLanguageName);
             }
-            languageIcon.Source = Languaje.ToLower() + ".png";
-            languageText.Text = TranslateExtension.ProvideValue(Languaje);
+            languageIcon.Source = language.ToLower() + ".png";
+            languageText.Text = TranslateExtension.ProvideValue(language);
 
             double buttonSize = (App.ScreenWidth / 2) - 20;
             var EuropeButton = new ContinentButton(buttonSize,"Europa");

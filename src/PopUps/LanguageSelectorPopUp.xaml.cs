@@ -43,7 +43,7 @@ public partial class LanguageSelectorPopUp : PopupPage
         var culture = new CultureInfo(Preferences.Get("language", "en").ToString());
         DependencyService.Get<ILocalize>().SetLocale(culture);
         AppResources.Culture = culture;
-        App.AddCounter = 0;
+        App.AdCounter = 0;
         Application.Current.MainPage = new AppShell();
     }
 
