@@ -97,7 +97,7 @@ public partial class App : Application
             CultureInfo cultureInfo;
             if (Preferences.ContainsKey("language"))
             {
-                cultureInfo = new CultureInfo(Preferences.Get("language", "en").ToString());
+                cultureInfo = new CultureInfo(Preferences.Get("language", "en"));
 
             }
             else

@@ -33,7 +33,7 @@ public partial class ConfigurationPage : ContentPage
         string language;
         if (Preferences.ContainsKey("language"))
         {
-            language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
+            language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en"));
         }
         else
         {

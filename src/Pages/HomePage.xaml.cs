@@ -19,7 +19,7 @@ public partial class HomePage : ContentPage
             string language;
             if (Preferences.ContainsKey("language"))
             {
-                language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en").ToString());
+                language = TranslateExtension.GetLanguageFromInitials(Preferences.Get("language", "en"));
             }
             else
             {
@@ -43,7 +43,7 @@ public partial class HomePage : ContentPage
             continentsGrid.Add(OceaniaButton, 0, 2);
             continentsGrid.Add(AfricaButton, 1, 2);
 
-            MessagingCenter.Subscribe<App>((App)Application.Current, "ContinentClicked", sender =>
+            MessagingCenter.Subscribe<App>(Application.Current, "ContinentClicked", sender =>
             {
                 var backgroundColor = Color.FromHex("#" + App.PrimaryColor);
                 EuropeButton.SetFrameBackground(backgroundColor);

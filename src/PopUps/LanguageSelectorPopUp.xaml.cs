@@ -40,7 +40,7 @@ public partial class LanguageSelectorPopUp : PopupPage
         Console.WriteLine("El tapped es: "+selected.CultureInfo);
         Preferences.Set("language", selected.CultureInfo);
         MopupService.Instance.PopAsync(true);
-        var culture = new CultureInfo(Preferences.Get("language", "en").ToString());
+        var culture = new CultureInfo(Preferences.Get("language", "en"));
         DependencyService.Get<ILocalize>().SetLocale(culture);
         AppResources.Culture = culture;
         App.AdCounter = 0;

@@ -22,7 +22,7 @@ public class Localize : ILocalize
 
         if (Preferences.ContainsKey("language"))
         {
-            androidLanguage = Preferences.Get("language", "es").ToString();
+            androidLanguage = Preferences.Get("language", "es");
         }
         else
         {

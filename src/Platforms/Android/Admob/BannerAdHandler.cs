@@ -32,9 +32,7 @@ namespace eliminatorias2022.Platforms.Android.Admob
             AdView adView = new AdView(Context); 
             adView.AdSize = adSize;
             adView.AdUnitId = key;
-            var adRequestBuilder = new AdRequest.Builder();
-            var adRequest = adRequestBuilder.Build(); 
-            adView.LoadAd(adRequest);
+            adView.LoadAd(new AdRequest.Builder().Build());
             return adView;
         }
     }
