@@ -27,7 +27,7 @@ public partial class SelectContinentPage : ContentPage
 
         MessagingCenter.Subscribe<App>(Application.Current, "ContinentClicked", sender =>
         {
-            Microsoft.Maui.Graphics.Color PrimaryColor = Microsoft.Maui.Graphics.Color.FromHex("#" + App.PrimaryColor);
+            Color PrimaryColor = Color.FromHex("#" + App.PrimaryColor);
 
             EuropeButton.SetFrameBackground(PrimaryColor);
             AsiaButton.SetFrameBackground(PrimaryColor);
