@@ -7,6 +7,8 @@ namespace eliminatorias2022
         string[] interstitialRoutes = { "PositionsPage", "ScorersPage", "RoundPage" };
         public AppShell()
         {
+            // This shell builds its pages anew: the replaced shell's pages stop taking the continent messages.
+            MessagingCenter.Unsubscribe<App>(Application.Current, "ContinentClicked");
             InitializeComponent();
             FlyoutWidth = DeviceDisplay.Current.MainDisplayInfo.Width /
           DeviceDisplay.Current.MainDisplayInfo.Density;

@@ -364,10 +364,13 @@ public static class DependencyService
 
 public static class MessagingCenter
 {
-    static readonly List<(string Message, Type Sender, Action<object> Callback)> subscriptions = new();
+    static readonly List<(object Subscriber, string Message, Type Sender, Action<object> Callback)> subscriptions = new();
 
     public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback) where TSender : class =>
-        subscriptions.Add((message, typeof(TSender), sender => callback((TSender)sender)));
+        subscriptions.Add((subscriber, message, typeof(TSender), sender => callback((TSender)sender)));
+
+    public static void Unsubscribe<TSender>(object subscriber, string message) where TSender : class =>
+        subscriptions.RemoveAll(s => s.Subscriber == subscriber && s.Message == message && s.Sender == typeof(TSender));
 
     public static void Send<TSender>(TSender sender, string message) where TSender : class
     {

@@ -63,6 +63,10 @@ public class AppTests
         Assert.Equal("Asia", Preferences.Get("continent", ""));
         Assert.NotSame(shell, Shell.Current);
         Assert.Equal(Secondary, Continent("Asia").BackgroundColor);
+
+        // The discarded shell's pages no longer take the messages.
+        Tap(Continent("Oceania"));
+        Assert.Equal(Secondary, Continent("Asia", page).BackgroundColor);
     }
 
     [Fact]
